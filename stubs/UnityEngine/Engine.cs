@@ -47,13 +47,10 @@ namespace UnityEngine
 				Call(behaviour, "Start");
 			Broadcast("Update");
 			Broadcast("LateUpdate");
-			foreach (var coroutine in coroutines.ToList())
+			foreach (var coroutine in coroutines.Where(c => c.resumeAt <= Time.time).ToList())
 			{
 				coroutines.Remove(coroutine);
-				if (coroutine.resumeAt <= Time.time)
-					Run(coroutine.owner, coroutine.routine);
-				else if (objects.Contains(coroutine.owner.gameObject))
-					coroutines.Add(coroutine);
+				Run(coroutine.owner, coroutine.routine);
 			}
 			labels.Clear();
 			Broadcast("OnGUI");
