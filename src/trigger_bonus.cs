@@ -69,12 +69,15 @@ public class trigger_bonus : MonoBehaviour {
 	
 	public virtual IEnumerator end()
 	{
-		// With an animation the object is destroyed after aniDuration, which also stops this
-		// coroutine before the particle cleanup.
+		// With an animation the object is destroyed after aniDuration, or only hidden until the
+		// particle cleanup, since destroying it stops this coroutine.
 		if (playAnimation)
 		{
 			yield return new WaitForSeconds(aniDuration);
-			Destroy(this.gameObject);
+			if (playParticle)
+				_sprite.enabled = false;
+			else
+				Destroy(this.gameObject);
 		}
 		if (playSound && !playAnimation)
 			_sprite.enabled = false;
@@ -84,6 +87,8 @@ public class trigger_bonus : MonoBehaviour {
 			// Finds the first clone by name, which may be another pickup's if several are live.
 			GameObject PS = GameObject.Find(particleName + "(Clone)");
 			Destroy(PS);
+			if (playAnimation)
+				Destroy(this.gameObject);
 		}
 	}
 }

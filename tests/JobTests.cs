@@ -261,6 +261,15 @@ public class JobTests
 		Assert.NotNull(GameObject.Find("Sparks(Clone)"));
 		Frames(1);
 		Assert.Null(GameObject.Find("Sparks(Clone)"));
+		bonus.playAnimation = true;
+		bonus.GetComponent<SpriteRenderer>().enabled = true;
+		bonus.Start();
+		Engine.Send(bonus.gameObject, "OnTriggerEnter2D", player2D);
+		Frames(8);
+		Assert.False(bonus.GetComponent<SpriteRenderer>().enabled);
+		Frames(16);
+		Assert.Null(GameObject.Find("Sparks(Clone)"));
+		Assert.Null(GameObject.Find("Pickup"));
 	}
 
 	[Fact]

@@ -17,7 +17,6 @@ namespace UnityEngine
 			GameObject clone = new GameObject(original.name + "(Clone)");
 			clone.transform.position = from.position;
 			clone.transform.eulerAngles = from.eulerAngles;
-			clone.transform.localScale = from.localScale;
 			return clone;
 		}
 
