@@ -19,7 +19,6 @@ public class GUI_fps_loadScene : MonoBehaviour {
 	{
 		++frames;
 		float timeNow = Time.realtimeSinceStartup;
-		float time = Time.timeSinceLevelLoad;
 		// The rate is measured over at least updateInterval seconds of real time, so the shown
 		// number changes about twice a second by default.
 		if (timeNow > lastInterval + updateInterval)
@@ -79,7 +78,7 @@ public class GUI_fps_loadScene : MonoBehaviour {
 	public virtual void OnGUI()
 	{
 		// fps is shown rounded to a whole number; it reads 0 until the first interval ends.
-		GUI.Label(new Rect(60, 5, 30, 20), string.Empty + fps.ToString("f0"));
+		GUI.Label(new Rect(60, 5, 30, 20), fps.ToString("f0"));
 		if (GUI.Button(new Rect(0, 0, 50, 30), "MENU"))
 			Application.LoadLevel(0);
 	}

@@ -18,7 +18,6 @@ public class GUI_fps_toMenu : MonoBehaviour {
 	{
 		++frames;
 		float timeNow = Time.realtimeSinceStartup;
-		float time = Time.timeSinceLevelLoad;
 		// Same counter as GUI_fps_loadScene; fps stays 0 until the first interval ends.
 		if (timeNow > lastInterval + updateInterval)
 		{
@@ -31,7 +30,7 @@ public class GUI_fps_toMenu : MonoBehaviour {
 	
 	public virtual void OnGUI()
 	{
-		GUI.Label(new Rect(60, 5, 30, 20), string.Empty + fps.ToString("f0"));
+		GUI.Label(new Rect(60, 5, 30, 20), fps.ToString("f0"));
 		// Despite the RELOAD label this loads scene index 0.
 		if (GUI.Button(new Rect(0, 0, 80, 30), "RELOAD"))
 			Application.LoadLevel(0);

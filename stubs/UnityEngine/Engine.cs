@@ -30,7 +30,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			click = null;
 			loadedScene = 0;
-			Time.time = Time.realtimeSinceStartup = Time.timeSinceLevelLoad = Time.deltaTime = 0;
+			Time.time = Time.realtimeSinceStartup = Time.deltaTime = 0;
 		}
 
 		/// <summary>
@@ -42,7 +42,6 @@ namespace UnityEngine
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
 			Time.realtimeSinceStartup += deltaTime;
-			Time.timeSinceLevelLoad += deltaTime;
 			foreach (MonoBehaviour behaviour in Behaviours().Where(b => started.Add(b)))
 				Call(behaviour, "Start");
 			Broadcast("Update");

@@ -82,7 +82,6 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
-		public static float timeSinceLevelLoad { get; internal set; }
 	}
 
 	public static class Debug
@@ -117,12 +116,11 @@ namespace UnityEngine.SceneManagement
 	public static class SceneManager
 	{
 		/// <summary>
-		/// Scenes are not written here: loading keeps the build index and restarts the level clock.
+		/// Scenes are not written here: loading keeps the build index.
 		/// </summary>
 		public static void LoadScene(int sceneBuildIndex)
 		{
 			Engine.loadedScene = sceneBuildIndex;
-			Time.timeSinceLevelLoad = 0;
 		}
 	}
 }
