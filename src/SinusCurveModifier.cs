@@ -13,7 +13,7 @@ public class SinusCurveModifier : MonoBehaviour {
 	/// </summary>
 	public virtual void Update()
 	{
-		Mesh mesh = ((MeshFilter)GetComponent(typeof(MeshFilter))).mesh;
+		Mesh mesh = GetComponent<MeshFilter>().mesh;
 		if (baseHeight == null)
 			baseHeight = mesh.vertices;
 		Vector3[] vertices = new Vector3[baseHeight.Length];

@@ -18,7 +18,7 @@ public class SinusCurveModifierRandom : MonoBehaviour {
 	{
 		// Reading .mesh gives this renderer its own mesh copy, so other objects sharing the asset
 		// are not changed.
-		Mesh mesh = ((MeshFilter)GetComponent(typeof(MeshFilter))).mesh;
+		Mesh mesh = GetComponent<MeshFilter>().mesh;
 		if (baseHeight == null)
 			baseHeight = mesh.vertices;
 		Vector3[] vertices = new Vector3[baseHeight.Length];

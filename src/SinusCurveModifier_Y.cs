@@ -9,7 +9,7 @@ public class SinusCurveModifier_Y : MonoBehaviour {
 	
 	public virtual void Update()
 	{
-		Mesh mesh = ((MeshFilter)GetComponent(typeof(MeshFilter))).mesh;
+		Mesh mesh = GetComponent<MeshFilter>().mesh;
 		if (baseHeight == null)
 			baseHeight = mesh.vertices;
 		Vector3[] vertices = new Vector3[baseHeight.Length];

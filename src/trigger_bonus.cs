@@ -20,15 +20,15 @@ public class trigger_bonus : MonoBehaviour {
 	{
 		// The cast below truncates 0.5 to 0, so sound pickups set timeToDestroy to 0.
 		float wait_end = 0.5F;
-		_sprite = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
-		_trigger = ((Collider2D)GetComponent(typeof(Collider2D)));
+		_sprite = GetComponent<SpriteRenderer>();
+		_trigger = GetComponent<Collider2D>();
 		if (playAnimation)
-			_animator = ((Animator)GetComponent(typeof(Animator)));
+			_animator = GetComponent<Animator>();
 		if (playSound)
 		{
-			_audio = ((AudioSource)GetComponent(typeof(AudioSource)));
+			_audio = GetComponent<AudioSource>();
 			_sprite = GetComponent<SpriteRenderer>();
-			sound = ((AudioClip)_audio.clip);
+			sound = _audio.clip;
 			timeToDestroy = (int)wait_end;
 		}
 	}
@@ -83,7 +83,7 @@ public class trigger_bonus : MonoBehaviour {
 			_sprite.enabled = false;
 		if (playParticle)
 		{
-			yield return new WaitForSeconds((float)2);
+			yield return new WaitForSeconds(2);
 			// Finds the first clone by name, which may be another pickup's if several are live.
 			GameObject PS = GameObject.Find(particleName + "(Clone)");
 			Destroy(PS);

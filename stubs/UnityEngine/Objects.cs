@@ -48,14 +48,9 @@ namespace UnityEngine
 			return component;
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return components.FirstOrDefault(type.IsInstanceOfType);
-		}
-
 		public T GetComponent<T>() where T : Component
 		{
-			return (T)GetComponent(typeof(T));
+			return components.OfType<T>().FirstOrDefault();
 		}
 
 		public bool CompareTag(string tag)
@@ -73,11 +68,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
 
 		public T GetComponent<T>() where T : Component
 		{
