@@ -51,17 +51,16 @@ public class trigger_bonus : MonoBehaviour {
 				// particleName must name a prefab under a Resources folder; a wrong name makes
 				// Load return null and the cast fails.
 				GameObject PS = (GameObject)Instantiate(Resources.Load(particleName));
-				PS.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+				PS.transform.position = transform.position;
 				float rot = transform.eulerAngles.y;
 				Vector3 eul = PS.transform.eulerAngles;
 				PS.transform.eulerAngles = new Vector3(eul.x, rot, eul.z);
 			}
 			// Moving the collider offset far down stops the player touching it again, so the
 			// pickup fires once.
-			int _height = -1000;
-			Vector2 offsetX = _trigger.offset;
-			offsetX.y = _height;
-			_trigger.offset = offsetX;
+			Vector2 offset = _trigger.offset;
+			offset.y = -1000;
+			_trigger.offset = offset;
 			StartCoroutine(end());
 			Debug.Log("enter");
 		}
